@@ -1,0 +1,20 @@
+// Stand-in for Unity's Rect, in GUI coordinates from the top left.
+namespace UnityEngine {
+	public struct Rect {
+		public float x;
+		public float y;
+		public float width;
+		public float height;
+
+		public Rect(float x, float y, float width, float height) {
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		internal bool Contains(Vector3 point) {
+			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
+		}
+	}
+}

@@ -1,0 +1,4 @@
+// Stand-in for Unity's ScaleMode.
+namespace UnityEngine {
+	public enum ScaleMode { StretchToFill }
+}

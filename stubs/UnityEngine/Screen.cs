@@ -1,0 +1,8 @@
+// Stand-in for Unity's Screen.
+namespace UnityEngine {
+	public static class Screen {
+		public static int width = 1024;
+		public static int height = 768;
+		public static bool fullScreen;
+	}
+}
