@@ -7,12 +7,10 @@ using N = System.Numerics;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class ScriptsTests {
-	// The tagged objects that the scripts look for, and the environment on the container.
-	private static T createScene<T>() where T : Component {
-		foreach (GameObject sceneObject in Engine.scene.ToArray()) Object.Destroy(sceneObject);
-		new GameObject().tag = "Player_Camera";
-		new GameObject { tag = "PlayerController" }.AddComponent("GUI_Player");
-		return (T)new GameObject { tag = "Environment_Container" }.AddComponent(typeof(T));
+	// The level's environment, on its container, as Game's builder made it.
+	private static T load<T>(string level) where T : Component {
+		Game.start(level);
+		return (T)GameObject.FindGameObjectWithTag("Environment_Container").GetComponent(typeof(T).Name);
 	}
 
 	private static Transform find(string name) {
@@ -21,10 +19,7 @@ public class ScriptsTests {
 
 	[Fact]
 	public void planetsCircleTheTurningStarAtTheirDistances() {
-		var environment = createScene<Environment_StarSystem>();
-		environment.createStarSystem("Sol", 1, "Sun", 2, 0, 5, 0, "Materials/skybox_stars");
-		environment.createPlanet("Earth", "Materials/planet_earth_70percent", 0.5f, 30, 6, 23.4f, 0.05f, 20);
-		environment.createPlanet("Vulcan", "Materials/planet_molten", 0.3f, 10, 3.5f, 2, 0.1f, 45);
+		var environment = load<Environment_StarSystem>("StarSystem");
 		Engine.frame();
 		N.Vector3 earth = find("Container for Earth").position, vulcan = find("Container for Vulcan").position;
 		float starTurn = environment.star.transform.rotation.y;
@@ -40,8 +35,8 @@ public class ScriptsTests {
 
 	[Fact]
 	public void destroyingTheEnvironmentTakesItOutAndClearsTheSkybox() {
-		var environment = createScene<Environment_StarSystem>();
-		GameObject starSystem = environment.createStarSystem("Sol", 1, "Sun", 2, 0, 5, 0, "Materials/skybox_stars");
+		var environment = load<Environment_StarSystem>("StarSystem");
+		GameObject starSystem = environment.starSystem;
 		Assert.Equal("skybox_stars", RenderSettings.skybox.name);
 
 		environment.destroyCurrentEnvironment();
@@ -53,8 +48,7 @@ public class ScriptsTests {
 
 	[Fact]
 	public void scrollingTheCameraOrbitStopsAtItsLimits() {
-		var environment = createScene<Environment_DataVisualizer>();
-		environment.StartCoroutine(environment.createNetworkGlobe());
+		Game.start("NetworkGlobe");
 		Transform rig = GameObject.FindGameObjectWithTag("Player_Camera").transform;
 
 		Engine.input("scroll 100");
