@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine {
 	public class WWW {
-		private static HttpClient client = new HttpClient { Timeout = System.TimeSpan.FromSeconds(10) };
+		private static HttpClient client = new HttpClient { Timeout = System.TimeSpan.FromSeconds(5) };
 		private Task<string> request;
 
 		public WWW(string url) {
