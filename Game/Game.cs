@@ -15,7 +15,7 @@ public static class Game {
 			{ "Title", () => createLevel() },
 			{ "StarSystem", createStarSystem },
 			{ "NetworkGlobe", createNetworkGlobe },
-			{ "NetworkGrid", () => ((Environment_DataVisualizer)createLevel().AddComponent("Environment_DataVisualizer")).createNetworkGrid() },
+			{ "NetworkGrid", () => ((Environment_DataVisualizer)createLevel().AddComponent(typeof(Environment_DataVisualizer))).createNetworkGrid() },
 		};
 		Engine.loadLevel(level);
 	}
@@ -27,21 +27,21 @@ public static class Game {
 		mainCamera.transform.parent = cameraRig.transform;
 		mainCamera.AddComponent(typeof(Camera));
 		var playerController = new GameObject { name = "Player Controller", tag = "PlayerController" };
-		playerController.AddComponent("GUI_Player");
-		playerController.AddComponent("GUI_Global");
-		playerController.AddComponent("GUI_CameraTargeting");
+		playerController.AddComponent(typeof(GUI_Player));
+		playerController.AddComponent(typeof(GUI_Global));
+		playerController.AddComponent(typeof(GUI_CameraTargeting));
 		return new GameObject { name = "Environment Container", tag = "Environment_Container" };
 	}
 
 	private static void createStarSystem() {
-		var environment = (Environment_StarSystem)createLevel().AddComponent("Environment_StarSystem");
+		var environment = (Environment_StarSystem)createLevel().AddComponent(typeof(Environment_StarSystem));
 		environment.createStarSystem("Sol", 1, "Sun", 2, 0, 5, 0, "Materials/skybox_stars");
 		environment.createPlanet("Earth", "Materials/planet_earth_70percent", 0.5f, 30, 6, 23.4f, 0.05f, 20);
 		environment.createPlanet("Vulcan", "Materials/planet_molten", 0.3f, 10, 3.5f, 2, 0.1f, 45);
 	}
 
 	private static void createNetworkGlobe() {
-		var environment = (Environment_DataVisualizer)createLevel().AddComponent("Environment_DataVisualizer");
+		var environment = (Environment_DataVisualizer)createLevel().AddComponent(typeof(Environment_DataVisualizer));
 		environment.StartCoroutine(environment.createNetworkGlobe());
 		environment.addDemoDatapoints();
 	}
