@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests {
-	private static StringWriter captureOutput() {
+	internal static StringWriter captureOutput() {
 		var output = new StringWriter();
 		System.Console.SetOut(output);
 		return output;

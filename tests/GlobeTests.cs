@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
@@ -32,8 +31,7 @@ public class GlobeTests {
 
 	// The NetworkGlobe level, run until the console shows the line.
 	private static void loadGlobeUntil(string line) {
-		var output = new StringWriter();
-		System.Console.SetOut(output);
+		StringWriter output = GameTests.captureOutput();
 		Game.start("NetworkGlobe");
 		for (int i = 0; i < 500 && !output.ToString().Contains(line); i++) {
 			Thread.Sleep(10);
@@ -47,7 +45,7 @@ public class GlobeTests {
 		reply = "{\"status\":1,\"lookup\":{\"lat\":\"40.7\",\"lng\":\"-74\",\"location\":\"New York, US\"}}";
 		loadGlobeUntil("Datapoint added : New York, US (Lat/Lon : -40.7/74)");
 
-		Transform marker = Engine.scene.First(o => o.name == "Datapoint_New York, US").transform;
+		Transform marker = ScriptsTests.find("Datapoint_New York, US");
 		Assert.Equal("Datapoints_Container", marker.parent.parent.gameObject.name);
 		double lat = 40.7 * System.Math.PI / 180, lng = -74 * System.Math.PI / 180;
 		var surface = new N.Vector3((float)(-System.Math.Cos(lat) * System.Math.Sin(lng)), (float)System.Math.Sin(lat), (float)(System.Math.Cos(lat) * System.Math.Cos(lng))) * 2.5f;

@@ -13,7 +13,7 @@ public class ScriptsTests {
 		return (T)GameObject.FindGameObjectWithTag("Environment_Container").GetComponent(typeof(T).Name);
 	}
 
-	private static Transform find(string name) {
+	internal static Transform find(string name) {
 		return Engine.scene.First(o => o.name == name).transform;
 	}
 
