@@ -160,9 +160,8 @@ public class Environment_DataVisualizer : Environment_Base {
 			string[] webResponseParts = webResponse.Split(","[0]);
 			if (webResponseParts[0].Length > 0) {
 				string[] webResponseStatus = webResponseParts[0].Split(":"[0]);
-				// If the status part has no ':', index 1 is out of range and the coroutine ends
-				// with an exception, so no marker is made.
-				if (webResponseStatus[1].Length > 0 && webResponseStatus[1] == "1") {
+				// A status part with no ':' is a failed lookup.
+				if (webResponseStatus.Length > 1 && webResponseStatus[1] == "1") {
 					// The response is split on double quotes, so fields 7, 11 and 15 are taken by
 					// position. This relies on the exact field order of the lookup response. A
 					// different layout gives the wrong values or an index error.
@@ -212,7 +211,7 @@ public class Environment_DataVisualizer : Environment_Base {
 			// marker lands on the surface.
 			newDatapointContainer.transform.localEulerAngles = new Vector3(dataPointLat, dataPointLng, 0);
 			
-			addConsoleMessage("Datapoint added : " + physicalLocation + " (Lat/Lon : " + dataPointLat + "/" + dataPointLng + ")");
+			addConsoleMessage("Datapoint added : " + physicalLocation + " (Lat/Lon : " + -dataPointLat + "/" + -dataPointLng + ")");
 		}
 	}
 	

@@ -43,7 +43,7 @@ public class GlobeTests {
 	[Fact]
 	public void aLocatedAddressGetsAMarkerOnTheEarthsSurfaceAtItsLatitudeAndLongitude() {
 		reply = "{\"status\":1,\"lookup\":{\"lat\":\"40.7\",\"lng\":\"-74\",\"location\":\"New York, US\"}}";
-		loadGlobeUntil("Datapoint added : New York, US (Lat/Lon : -40.7/74)");
+		loadGlobeUntil("Datapoint added : New York, US (Lat/Lon : 40.7/-74)");
 
 		Transform marker = ScriptsTests.find("Datapoint_New York, US");
 		Assert.Equal("Datapoints_Container", marker.parent.parent.gameObject.name);
