@@ -45,7 +45,7 @@ namespace UnityEngine {
 		}
 
 		public Quaternion rotation {
-			get { return parentTransform == null ? localRotation : (N.Quaternion)parentTransform.rotation * localRotation; }
+			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
 			set { localRotation = N.Quaternion.Normalize(parentTransform == null ? value : N.Quaternion.Inverse(parentTransform.rotation) * value); }
 		}
 
