@@ -157,15 +157,15 @@ public class Environment_DataVisualizer : Environment_Base {
 		string webResponse = www.text;
 		
 		if (webResponse.Length > 0) {
-			string[] webResponseParts = webResponse.Split(","[0]);
+			string[] webResponseParts = webResponse.Split(',');
 			if (webResponseParts[0].Length > 0) {
-				string[] webResponseStatus = webResponseParts[0].Split(":"[0]);
+				string[] webResponseStatus = webResponseParts[0].Split(':');
 				// A status part with no ':' is a failed lookup.
 				if (webResponseStatus.Length > 1 && webResponseStatus[1] == "1") {
 					// The response is split on double quotes, so fields 7, 11 and 15 are taken by
 					// position. This relies on the exact field order of the lookup response. A
 					// different layout gives the wrong values or an index error.
-					string[] lookupInformation = webResponse.Split("\""[0]);
+					string[] lookupInformation = webResponse.Split('"');
 					dataPointLat = float.Parse(lookupInformation[7], System.Globalization.CultureInfo.InvariantCulture);
 					dataPointLng = float.Parse(lookupInformation[11], System.Globalization.CultureInfo.InvariantCulture);
 					physicalLocation = lookupInformation[15];
@@ -258,7 +258,7 @@ public class Environment_DataVisualizer : Environment_Base {
 	
 	public override void createGridNode(object IP) {
 		// The address must have at least four dot-separated parts, or indexing throws.
-		var octets = ((string)IP).Split("."[0]);
+		var octets = ((string)IP).Split('.');
 		var octet_1 = octets[0];
 		var octet_2 = octets[1];
 		var octet_3 = octets[2];

@@ -46,8 +46,8 @@ public class GUI_Global : MonoBehaviour {
 			if (UserCommand != null && UserCommand.Length > 0 && UserCommand.Substring(0, 1) == "/" && UserCommand.Length > 1) {
 			
 				// Valid user command entered. Clean it into a command
-				var SplitUserCommands = UserCommand.Split("/"[0]);
-				var SplitSlashCommand = SplitUserCommands[1].Split(" "[0]);
+				var SplitUserCommands = UserCommand.Split('/');
+				var SplitSlashCommand = SplitUserCommands[1].Split(' ');
 				
 				// A command needs an argument after a space; a lone word is ignored without any
 				// message.
